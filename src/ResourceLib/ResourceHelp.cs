@@ -170,8 +170,9 @@ namespace ResourceSoft.ResourceLib
         }
         #region 获取导节点
         /// <summary>
-        /// Sets aModel.SectionName or TextName as query filters, so these Model fields change on
-        /// every expand. Nodes at level 2 or deeper yield an empty list.
+        /// Sets aModel.SectionName, and at level 1 TextName, as query filters, so these Model fields
+        /// change on every expand. A text takes its section from its parent node. Nodes at level 2
+        /// or deeper yield an empty list.
         /// </summary>
         private ArrayList GetChildren(TreeNode tNode)
         {
@@ -187,6 +188,7 @@ namespace ResourceSoft.ResourceLib
             }
             else if (tNode.Level == 1)
             {
+                aModel.SectionName = tNode.Parent.Text;
                 aModel.TextName = tNode.Text;
                 DataSet ds = DbResourceACE.GetField("TitleName", aModel.ResourceTable, aModel);
                 foreach (DataRow row in ds.Tables[0].Rows)
