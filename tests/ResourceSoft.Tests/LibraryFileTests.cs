@@ -1,0 +1,51 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ResourceSoft.Tests
+{
+    /// <summary>
+    /// J7 to J9: back up, restore and load the library file, then reload as the main form does.
+    /// </summary>
+    public class LibraryFileTests : LibraryTest
+    {
+        [Fact]
+        public void BackupCopiesLibraryFile()
+        {
+            Assert.True(Help.GetSoftInfo());
+            Answer(() => Assert.True(Help.BackupResource()), DialogResult.Yes, Work + "备份.ln");
+            Assert.Equal(File.ReadAllBytes(Library), File.ReadAllBytes(Work + "备份.ln"));
+        }
+
+        [Fact]
+        public void RestoreReplacesLibraryWithBackup()
+        {
+            Assert.True(Help.GetSoftInfo());
+            File.Copy(Library, Work + "备份.ln");
+            Exec("delete from Resource");
+            Answer(() => Assert.True(Help.RestoreResource()), DialogResult.Yes, Work + "备份.ln");
+            Assert.Equal(new[] { "绝句", "春晓" }, Texts(Node("春之歌").Nodes));
+        }
+
+        [Fact]
+        public void LoadGivesLibraryToStartThatFoundNone()
+        {
+            File.Copy(Library, Work + "载入.ln");
+            File.Delete(Library);
+            Answer(() => Assert.False(Help.GetSoftInfo()));
+            Answer(() => Assert.True(Help.LoadResource()), Work + "载入.ln");
+            Assert.Equal(new[] { "绝句", "春晓" }, Texts(Node("春之歌").Nodes));
+        }
+
+        [Fact]
+        public void RestoreAndLoadRefuseOtherExtensionsAndKeepLibrary()
+        {
+            Assert.True(Help.GetSoftInfo());
+            string other = WriteFile("其他.LN", "不是资源库");
+            Answer(() => Assert.False(Help.RestoreResource()), DialogResult.Yes, other);
+            Answer(() => Assert.False(Help.LoadResource()), other);
+            Assert.Equal(new[] { "确定要还原资源库吗?", "请选择正确的资源文件", "请选择正确的资源文件" }, Messages);
+            Assert.Equal(6, Column("select TitleName from Resource").Count);
+        }
+    }
+}
