@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ResourceSoft.Tests
@@ -36,7 +37,7 @@ namespace ResourceSoft.Tests
         public void JuniorGradeShowsEmptyTitleWithoutMarkingIt()
         {
             Exec("update AccessInfo set GradeLevel = ?", "高中");
-            var node = Node("夏之歌", "荷叶", "课文");
+            TreeNode node = Node("夏之歌", "荷叶", "课文");
             Answer(() => Assert.False(Help.GetResource()));
             Assert.Equal(new[] { "此对象为空!" }, Messages);
             Assert.NotEqual(Color.Red, node.ForeColor);

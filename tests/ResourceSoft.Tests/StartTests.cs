@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ResourceSoft.Tests
@@ -43,7 +44,7 @@ namespace ResourceSoft.Tests
         public void ExpandLoadsTextsThenTitlesInIndexOrder()
         {
             Assert.Equal(new[] { "绝句", "春晓" }, Texts(Node("春之歌").Nodes));
-            Assert.True(Node("春之歌", "绝句").Nodes.Cast<System.Windows.Forms.TreeNode>().All(n => n.Nodes.Count == 0));
+            Assert.True(Node("春之歌", "绝句").Nodes.Cast<TreeNode>().All(n => n.Nodes.Count == 0));
             Assert.Equal(new[] { "课文", "生字" }, Texts(Node("春之歌", "绝句").Nodes));
         }
 
