@@ -13,7 +13,8 @@ namespace ResourceSoft.Tests
         public void BackupCopiesLibraryFile()
         {
             Assert.True(Help.GetSoftInfo());
-            Answer(() => Assert.True(Help.BackupResource()), DialogResult.Yes, Work + "备份.ln");
+            Reply(DialogResult.Yes, Work + "备份.ln");
+            Assert.True(Help.BackupResource());
             Assert.Equal(File.ReadAllBytes(Library), File.ReadAllBytes(Work + "备份.ln"));
         }
 
@@ -23,7 +24,8 @@ namespace ResourceSoft.Tests
             Assert.True(Help.GetSoftInfo());
             File.Copy(Library, Work + "备份.ln");
             Exec("delete from Resource");
-            Answer(() => Assert.True(Help.RestoreResource()), DialogResult.Yes, Work + "备份.ln");
+            Reply(DialogResult.Yes, Work + "备份.ln");
+            Assert.True(Help.RestoreResource());
             Assert.Equal(new[] { "绝句", "春晓" }, Texts(Node("春之歌").Nodes));
         }
 
@@ -32,8 +34,9 @@ namespace ResourceSoft.Tests
         {
             File.Copy(Library, Work + "载入.ln");
             File.Delete(Library);
-            Answer(() => Assert.False(Help.GetSoftInfo()));
-            Answer(() => Assert.True(Help.LoadResource()), Work + "载入.ln");
+            Assert.False(Help.GetSoftInfo());
+            Reply(Work + "载入.ln");
+            Assert.True(Help.LoadResource());
             Assert.Equal(new[] { "绝句", "春晓" }, Texts(Node("春之歌").Nodes));
         }
 
@@ -42,8 +45,10 @@ namespace ResourceSoft.Tests
         {
             Assert.True(Help.GetSoftInfo());
             string other = WriteFile("其他.LN", "不是资源库");
-            Answer(() => Assert.False(Help.RestoreResource()), DialogResult.Yes, other);
-            Answer(() => Assert.False(Help.LoadResource()), other);
+            Reply(DialogResult.Yes, other);
+            Assert.False(Help.RestoreResource());
+            Reply(other);
+            Assert.False(Help.LoadResource());
             Assert.Equal(new[] { "确定要还原资源库吗?", "请选择正确的资源文件", "请选择正确的资源文件" }, Messages);
             Assert.Equal(6, Column("select TitleName from Resource").Count);
         }

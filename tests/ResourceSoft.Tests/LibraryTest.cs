@@ -17,15 +17,17 @@ namespace ResourceSoft.Tests
 {
     /// <summary>
     /// Each test starts on a fresh sample library at the path the program uses, with one ResourceHelp
-    /// as the main form holds it, and records the messages that its dialogs show.
+    /// as the main form holds it, and answers and records the dialogs that it shows.
     /// </summary>
-    public abstract class LibraryTest
+    public abstract class LibraryTest : IDisposable
     {
         protected static readonly string Library = SysFunc.GetAppDirectory() + "temp/temp.ln";
         protected static readonly string Work = Path.GetTempPath() + "ResourceSoftTests/";
         protected readonly List<string> Messages = new List<string>();
         protected readonly ResourceHelp Help;
         protected readonly TreeView Tree = new TreeView();
+        private readonly Queue<object> replies = new Queue<object>();
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 
         protected LibraryTest()
         {
@@ -38,6 +40,9 @@ namespace ResourceSoft.Tests
             File.Delete(Library);
             Exec(File.ReadAllText(SysFunc.GetAppDirectory() + "temp.sql"));
             Help = new ResourceHelp();
+            timer.Interval = 50;
+            timer.Tick += AnswerDialog;
+            timer.Start();
         }
 
         #region 资源库
@@ -67,51 +72,51 @@ namespace ResourceSoft.Tests
 
         #region 对话框
         /// <summary>
-        /// Runs call and answers its dialogs: a message is recorded and closed; a question or a file
-        /// dialog takes the next answer, a DialogResult or a path, and Cancel once they run out.
+        /// Gives the next questions and file dialogs their answers: a DialogResult, or a path.
         /// </summary>
-        protected void Answer(Action call, params object[] answers)
+        protected void Reply(params object[] answers)
         {
-            Queue<object> queue = new Queue<object>(answers);
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
+            foreach (object answer in answers)
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (dialog == null)
-                {
-                    return;
-                }
-                FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                FieldInfo buttons = dialog.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null)
-                {
-                    Messages.Add((string)text.GetValue(dialog));
-                }
-                object answer = queue.Count > 0 ? queue.Dequeue() : DialogResult.Cancel;
-                if (buttons != null && (MessageBoxButtons)buttons.GetValue(dialog) == MessageBoxButtons.OK)
-                {
-                    dialog.DialogResult = DialogResult.OK;
-                }
-                else if (answer is string)
-                {
-                    dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = (string)answer;
-                    dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-                }
-                else
-                {
-                    dialog.DialogResult = (DialogResult)answer;
-                }
-            };
-            timer.Start();
-            try
-            {
-                call();
+                replies.Enqueue(answer);
             }
-            finally
+        }
+        /// <summary>
+        /// Ticks inside every modal loop of the test's thread: a message is recorded and closed, a
+        /// question or a file dialog takes the next reply, and Cancel once they run out.
+        /// </summary>
+        private void AnswerDialog(object sender, EventArgs e)
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+            if (dialog == null)
             {
-                timer.Stop();
+                return;
             }
+            FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo buttons = dialog.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (text != null)
+            {
+                Messages.Add((string)text.GetValue(dialog));
+            }
+            if (buttons != null && (MessageBoxButtons)buttons.GetValue(dialog) == MessageBoxButtons.OK)
+            {
+                dialog.DialogResult = DialogResult.OK;
+                return;
+            }
+            object answer = replies.Count > 0 ? replies.Dequeue() : DialogResult.Cancel;
+            if (answer is string)
+            {
+                dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = (string)answer;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            }
+            else
+            {
+                dialog.DialogResult = (DialogResult)answer;
+            }
+        }
+        public void Dispose()
+        {
+            timer.Stop();
         }
         #endregion
 

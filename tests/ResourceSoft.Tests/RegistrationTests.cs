@@ -27,8 +27,8 @@ namespace ResourceSoft.Tests
             Assert.True(Help.GetSoftInfo());
             Assert.False(Help.bIsTest);
             Assert.False(Help.IsRegister());
-            Answer(() => Assert.False(Help.IsRight("")));
-            Answer(() => Assert.False(Help.IsRight("0")));
+            Assert.False(Help.IsRight(""));
+            Assert.False(Help.IsRight("0"));
             Assert.Equal(new[] { "请输入注册码!", "注册失败!请输入正确的注册码" }, Messages);
             Assert.Single(Column("select MName from AccessInfo"));
         }
@@ -38,7 +38,7 @@ namespace ResourceSoft.Tests
         {
             Exec("update AccessInfo set GradeLevel = ?", "高中");
             TreeNode node = Node("夏之歌", "荷叶", "课文");
-            Answer(() => Assert.False(Help.GetResource()));
+            Assert.False(Help.GetResource());
             Assert.Equal(new[] { "此对象为空!" }, Messages);
             Assert.NotEqual(Color.Red, node.ForeColor);
         }

@@ -27,9 +27,9 @@ namespace ResourceSoft.Tests
         public void WithheldTitleTurnsRedAndLeavesNothingToExport()
         {
             TreeNode node = Node("夏之歌", "荷叶", "课文");
-            Answer(() => Assert.False(Help.GetResource()));
+            Assert.False(Help.GetResource());
             Assert.Equal(Color.Red, node.ForeColor);
-            Answer(() => Help.ExportResource());
+            Help.ExportResource();
             Assert.Equal(new[] { "请联系我们获取正式版才可查看该资源!", "没有找到该资源" }, Messages);
         }
 
@@ -38,7 +38,8 @@ namespace ResourceSoft.Tests
         {
             Node("夏之歌", "池上", "生字");
             Assert.True(Help.GetResource());
-            Answer(() => Help.ExportResource(), Work + "导出.txt");
+            Reply(Work + "导出.txt");
+            Help.ExportResource();
             Assert.Equal("池上 生字", File.ReadAllText(Work + "导出.txt", Encoding.UTF8));
         }
         #endregion
@@ -48,7 +49,8 @@ namespace ResourceSoft.Tests
         public void ImportAddsTitleAfterItsTextAndShiftsLaterRows()
         {
             TreeNode text = Node("春之歌", "绝句");
-            Answer(() => Help.ImportResource(), WriteFile("新课.txt", "新课内容"));
+            Reply(WriteFile("新课.txt", "新课内容"));
+            Help.ImportResource();
             Assert.Equal(new[] { "导入成功!" }, Messages);
             Assert.Equal(new[] { "课文", "生字", "新课" }, Texts(text.Nodes));
             Assert.Equal(new[] { "绝句/课文", "绝句/生字", "绝句/新课", "春晓/课文", "荷叶/课文", "池上/课文", "池上/生字" }, Column(Titles));
@@ -62,10 +64,12 @@ namespace ResourceSoft.Tests
         public void ImportRefusesOtherNodesSameTitleAndNoExtension()
         {
             Node("春之歌");
-            Answer(() => Help.ImportResource());
+            Help.ImportResource();
             Node("春之歌", "绝句");
-            Answer(() => Help.ImportResource(), WriteFile("课文.txt", "x"));
-            Answer(() => Help.ImportResource(), WriteFile("讲义", "x"));
+            Reply(WriteFile("课文.txt", "x"));
+            Help.ImportResource();
+            Reply(WriteFile("讲义", "x"));
+            Help.ImportResource();
             Assert.Equal(new[] { "请选择一节以导入", "添加失败,已存在相同名称的文件", "文件格式错误,请重新选择文件!" }, Messages);
             Assert.Equal(6, Column(Titles).Count);
         }
@@ -77,9 +81,8 @@ namespace ResourceSoft.Tests
         {
             TreeNode text = Node("夏之歌", "池上");
             Node("夏之歌", "池上", "课文");
-            bool deleted = false;
-            Answer(() => deleted = Help.DelResource(), DialogResult.Yes);
-            Assert.True(deleted);
+            Reply(DialogResult.Yes);
+            Assert.True(Help.DelResource());
             Assert.True(Help.bDelNode);
             Assert.Equal(new[] { "生字" }, Texts(text.Nodes));
             Assert.DoesNotContain("池上/课文", Column(Titles));
@@ -89,9 +92,10 @@ namespace ResourceSoft.Tests
         public void DeleteKeepsRowWhenCancelledOrNotATitle()
         {
             Node("夏之歌", "池上", "课文");
-            Answer(() => Assert.False(Help.DelResource()), DialogResult.No);
+            Reply(DialogResult.No);
+            Assert.False(Help.DelResource());
             Node("夏之歌", "池上");
-            Answer(() => Assert.False(Help.DelResource()));
+            Assert.False(Help.DelResource());
             Assert.Equal(new[] { "确定要删除吗", "请选择要删除的资源!" }, Messages);
             Assert.Equal(6, Column(Titles).Count);
         }
@@ -101,11 +105,13 @@ namespace ResourceSoft.Tests
         public void TitleWithApostropheIsImportedOpenedAndDeleted()
         {
             TreeNode text = Node("春之歌", "春晓");
-            Answer(() => Help.ImportResource(), WriteFile("O'Neil.txt", "引号"));
+            Reply(WriteFile("O'Neil.txt", "引号"));
+            Help.ImportResource();
             Help.SetTreeNode(text.Nodes[1]);
             Assert.True(Help.GetResource());
             Assert.Equal("引号", File.ReadAllText(Help.aModel.TempName, Encoding.UTF8));
-            Answer(() => Assert.True(Help.DelResource()), DialogResult.Yes);
+            Reply(DialogResult.Yes);
+            Assert.True(Help.DelResource());
             Assert.Equal(6, Column(Titles).Count);
         }
     }

@@ -34,9 +34,7 @@ namespace ResourceSoft.Tests
         public void MissingLibraryFailsWithItsMessage()
         {
             File.Delete(Library);
-            bool started = true;
-            Answer(() => started = Help.GetSoftInfo());
-            Assert.False(started);
+            Assert.False(Help.GetSoftInfo());
             Assert.Equal(new[] { "未找到资源库!" }, Messages);
         }
 
