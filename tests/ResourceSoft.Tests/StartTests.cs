@@ -42,8 +42,9 @@ namespace ResourceSoft.Tests
         public void ExpandLoadsTextsThenTitlesInIndexOrder()
         {
             Assert.Equal(new[] { "绝句", "春晓" }, Texts(Node("春之歌").Nodes));
-            Assert.True(Node("春之歌", "绝句").Nodes.Cast<TreeNode>().All(n => n.Nodes.Count == 0));
-            Assert.Equal(new[] { "课文", "生字" }, Texts(Node("春之歌", "绝句").Nodes));
+            TreeNode text = Node("春之歌", "绝句");
+            Assert.Equal(new[] { "课文", "生字" }, Texts(text.Nodes));
+            Assert.True(text.Nodes.Cast<TreeNode>().All(n => n.Nodes.Count == 0));
         }
 
         [Fact]
