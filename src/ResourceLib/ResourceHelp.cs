@@ -334,12 +334,12 @@ namespace ResourceSoft.ResourceLib
             {
                 FileFunc aFileFunc = new FileFunc(srcFilePath );
                 String FileTitle=aFileFunc.GetFileTitle();
-                TreeNodeCollection aTreeNodeCollection=_treeNode.Nodes;
-                // The new title is compared with the child nodes of the selected text node. A
-                // match aborts the import.
-                foreach(TreeNode node in aTreeNodeCollection)
+                ArrayList aTitleList=GetChildren(_treeNode);
+                // The new title is compared with the text's titles in the library, since a text
+                // node that was never expanded holds only the placeholder. A match aborts the import.
+                foreach(String title in aTitleList)
                 {
-                    if(node.Text==FileTitle)
+                    if(title==FileTitle)
                     {
                         MessageBox.Show("添加失败,已存在相同名称的文件");
                         return ;

@@ -65,12 +65,15 @@ namespace ResourceSoft.Tests
         {
             Node("春之歌");
             Help.ImportResource();
+            Help.SetTreeNode(Tree.Nodes[0].Nodes[1]);
+            Reply(WriteFile("课文.txt", "x"));
+            Help.ImportResource();
             Node("春之歌", "绝句");
             Reply(WriteFile("课文.txt", "x"));
             Help.ImportResource();
             Reply(WriteFile("讲义", "x"));
             Help.ImportResource();
-            Assert.Equal(new[] { "请选择一节以导入", "添加失败,已存在相同名称的文件", "文件格式错误,请重新选择文件!" }, Messages);
+            Assert.Equal(new[] { "请选择一节以导入", "添加失败,已存在相同名称的文件", "添加失败,已存在相同名称的文件", "文件格式错误,请重新选择文件!" }, Messages);
             Assert.Equal(6, Column(Titles).Count);
         }
         #endregion
