@@ -448,12 +448,14 @@ namespace ResourceSoft.ResourceLib
                 MessageBox.Show("请选择正确的资源文件");
                 return false;
             }
-            // The current database is deleted before the chosen file is copied into its place.
+            // The chosen file is copied beside the current database first, so a failed copy, or
+            // the database itself as the chosen file, leaves it in place. Then it takes its place.
+            File.Copy(srcFileName, DataBaseFile + ".new", true);
             if (DirHelp.IsFileExists(DataBaseFile))
             {
                 DirHelp.DelFile(DataBaseFile);
             }
-            File.Copy(srcFileName, DataBaseFile,true);
+            File.Move(DataBaseFile + ".new", DataBaseFile);
 
             return true;
         }
@@ -472,11 +474,12 @@ namespace ResourceSoft.ResourceLib
                 MessageBox.Show("请选择正确的资源文件");
                 return false;
             }
+            File.Copy(srcFileName, DataBaseFile + ".new", true);
             if (DirHelp.IsFileExists(DataBaseFile))
             {
                 DirHelp.DelFile(DataBaseFile);
             }
-            File.Copy(srcFileName, DataBaseFile, true);
+            File.Move(DataBaseFile + ".new", DataBaseFile);
             return true;
         }
         #endregion

@@ -27,6 +27,9 @@ namespace ResourceSoft.Tests
             Reply(DialogResult.Yes, Work + "备份.ln");
             Assert.True(Help.RestoreResource());
             Assert.Equal(new[] { "绝句", "春晓" }, Texts(Node("春之歌").Nodes));
+            Reply(DialogResult.Yes, Library);
+            Assert.True(Help.RestoreResource());
+            Assert.Equal(6, Column("select TitleName from Resource").Count);
         }
 
         [Fact]
