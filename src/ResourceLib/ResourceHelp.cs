@@ -283,7 +283,10 @@ namespace ResourceSoft.ResourceLib
             }
             catch (Exception ex)
             {
+                // A partly written temp file is neither opened nor exported.
                 MessageBox.Show(ex.Message);
+                aModel.TempName = "";
+                return false;
             }
             finally
             {
