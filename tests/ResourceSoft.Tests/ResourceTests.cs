@@ -65,11 +65,12 @@ namespace ResourceSoft.Tests
         {
             Node("春之歌");
             Help.ImportResource();
+            string sameTitle = WriteFile("课文.txt", "x");
             Help.SetTreeNode(Tree.Nodes[0].Nodes[1]);
-            Reply(WriteFile("课文.txt", "x"));
+            Reply(sameTitle);
             Help.ImportResource();
             Node("春之歌", "绝句");
-            Reply(WriteFile("课文.txt", "x"));
+            Reply(sameTitle);
             Help.ImportResource();
             Reply(WriteFile("讲义", "x"));
             Help.ImportResource();
