@@ -137,9 +137,7 @@ namespace ResourceSoft.ResourceLib
                     BackgroundWorker bw = new BackgroundWorker();
                     bw.DoWork += new DoWorkEventHandler(bw_DoWork);
                     bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
-                    object[] args;
-                    args = new object[2] { e.Node, "Some information..." };
-                    bw.RunWorkerAsync(args);
+                    bw.RunWorkerAsync(new object[] { e.Node });
                 }
             
         }
@@ -164,7 +162,6 @@ namespace ResourceSoft.ResourceLib
         {
             object[] args = e.Argument as object[];
             TreeNode parentNode = args[0] as TreeNode;
-            string brandName = args[1].ToString();
             ArrayList children = GetChildren(parentNode);
             e.Result = new object[] { parentNode, children };
         }
@@ -375,7 +372,6 @@ namespace ResourceSoft.ResourceLib
                     MessageBox.Show("添加文件到数据库失败!");
                     return ;
                 }
-                TreeNode tNode = new TreeNode();
                 _treeNode.Nodes.Add(aModel.TitleName);
                
                 MessageBox.Show("导入成功!");
