@@ -54,8 +54,7 @@ namespace ResourceSoft
                 // Any unrecognised FieldName, such as "SoftInfo", returns the whole table.
                 strSql = "select *  from " + TableName;
             }
-            DataSet ds = DBHelpACE.Query(strSql);
-            return ds;
+            return DBHelpACE.Query(strSql);
 
         }
         #endregion

@@ -365,9 +365,7 @@ namespace ResourceSoft.ResourceLib
                     MessageBox.Show("更新索引值失败!");
                     return;
                 }
-                byte[] TextContent = aFileFunc.GetFileContent();
-
-                if (!DbResourceACE.AddResource(TextContent, aModel.ResourceTable, aModel))
+                if (!DbResourceACE.AddResource(aFileFunc.GetFileContent(), aModel.ResourceTable, aModel))
                 {
                     MessageBox.Show("添加文件到数据库失败!");
                     return ;
@@ -438,11 +436,9 @@ namespace ResourceSoft.ResourceLib
             {
                 return false;
             }
-            FileFunc aFileFunc = new FileFunc(srcFileName);
-            String str = aFileFunc.GetFileExtension();
             // The extension must equal "ln" exactly, without a dot. The comparison is
             // case-sensitive.
-            if (str != "ln")
+            if (new FileFunc(srcFileName).GetFileExtension() != "ln")
             {
                 MessageBox.Show("请选择正确的资源文件");
                 return false;
@@ -466,9 +462,7 @@ namespace ResourceSoft.ResourceLib
             {
                 return false;
             }
-            FileFunc aFileFunc = new FileFunc(srcFileName);
-            String str = aFileFunc.GetFileExtension();
-            if (str != "ln")
+            if (new FileFunc(srcFileName).GetFileExtension() != "ln")
             {
                 MessageBox.Show("请选择正确的资源文件");
                 return false;
