@@ -20,8 +20,8 @@ namespace FuncCommon
             {
                 DataSet ds = new DataSet();
                 connection.Open();
-                OleDbDataAdapter command = new OleDbDataAdapter(SQLString, connection);
-                command.Fill(ds);
+                OleDbDataAdapter adapter = new OleDbDataAdapter(SQLString, connection);
+                adapter.Fill(ds);
                 return ds;
             }
         }
