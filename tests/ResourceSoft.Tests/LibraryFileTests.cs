@@ -5,7 +5,7 @@ using Xunit;
 namespace ResourceSoft.Tests
 {
     /// <summary>
-    /// J7 to J9: back up, restore and load the library file, then reload as the main form does.
+    /// Back up, restore and load the library file, then reload as the main form does.
     /// </summary>
     public class LibraryFileTests : LibraryTest
     {

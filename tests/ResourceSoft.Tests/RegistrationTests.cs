@@ -5,7 +5,7 @@ using Xunit;
 namespace ResourceSoft.Tests
 {
     /// <summary>
-    /// J10 and J11: the colour and the registration, always behind the licence: no valid code is
+    /// The colour and the registration, always behind the licence: no valid code is
     /// made, stored or typed here.
     /// </summary>
     public class RegistrationTests : LibraryTest

@@ -7,7 +7,7 @@ using Xunit;
 namespace ResourceSoft.Tests
 {
     /// <summary>
-    /// J3 to J6: open, export, import and delete a title.
+    /// Open, export, import and delete a title.
     /// </summary>
     public class ResourceTests : LibraryTest
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace ResourceSoft.Tests
 {
     /// <summary>
-    /// J1 and J2: the start and the tree.
+    /// The start and the tree.
     /// </summary>
     public class StartTests : LibraryTest
     {
